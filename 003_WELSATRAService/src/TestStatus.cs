@@ -1,0 +1,10 @@
+namespace WELSATRA.Service
+{
+    public enum TestStatus
+    {
+        Cancelled,
+        Failed,
+        Passed,
+        Running
+    }
+}
