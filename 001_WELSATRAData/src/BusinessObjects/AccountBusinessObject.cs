@@ -148,7 +148,7 @@ namespace WELSATRA.Data.BusinessObjects
             else
             {
                 Account copy = GetAccount(a.AccountPK);
-                UpdateProperties(copy, a, "AccountPK");
+                UpdateProperties(copy, a, new[] { "AccountPK" });
 
                 copy.UpdatedOn = GetCurrentDateTime();
             }

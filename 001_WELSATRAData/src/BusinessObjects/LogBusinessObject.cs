@@ -102,7 +102,7 @@ namespace WELSATRA.Data.BusinessObjects
             else
             {
                 Log copy = GetLog(l.LogPK);
-                UpdateProperties(copy, l, "LogPK");
+                UpdateProperties(copy, l, new[] { "LogPK" });
             }
 
             _db.SaveChanges();
