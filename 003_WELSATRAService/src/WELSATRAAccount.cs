@@ -103,7 +103,7 @@ namespace WELSATRA.Service
         {
             string message = String.Format("Continuing {0}...", this.GetAccountDescription());
 
-            if (_thread == null)
+            if (_thread == null || !_thread.IsAlive)
             {
                 _thread = new Thread(ExecuteThread);
             }
@@ -132,6 +132,7 @@ namespace WELSATRA.Service
 
                 _eventLogger.LogEvent(_eventLogger.GetMessageFromQueue(), EventLogEntryType.SuccessAudit);
 
+                this.ScheduleLastRunSuccess = DateTime.Now;
                 executeSuccess = true;
             }
             catch (Exception ex)

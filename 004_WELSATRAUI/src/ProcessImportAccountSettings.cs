@@ -147,7 +147,7 @@ namespace WELSATRA.UI
             {
                 this.TestResult.ProcessCompleted = DateTime.Now;
                 e.Result = this.TestResult;
-                if (this.TestResult.Status == TestStatus.Finished)
+                if (this.TestResult.Status == TestStatus.Passed)
                     this.ReportProgress(100, base.GetTestCompleted());
             }
         }

@@ -172,7 +172,7 @@ namespace WELSATRA.UI.Forms
                     {
                         this.ProcessCancelled();
                     }
-                    else if (result.Status == TestStatus.Zero_Results)
+                    else if (result.Status == TestStatus.Failed)
                     {
                         this.ProcessFailed(result.Summary);
                     }
