@@ -24,7 +24,7 @@ namespace WELSATRA.Service
             {
                 //Test SMTP server connectivity and sending an email
 
-                string emailTo = (account.EmailTo == null) ? account.EmailFrom : account.EmailTo;
+                string emailTo = String.IsNullOrWhiteSpace(account.EmailTo) ? account.EmailFrom : account.EmailTo;
                 ReportProgress(GetPercentProgress(1), $"Sending Email to {emailTo}...");
                 if (CancellationPending)
                 {

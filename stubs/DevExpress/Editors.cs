@@ -118,6 +118,12 @@ namespace DevExpress.XtraEditors
         private object _editValue;
         private bool _showing;
 
+        public BaseEdit()
+        {
+            // The editor writes its bindings itself (DoValidate).
+            this.DataBindings.CollectionChanged += (s, e) => ((Binding)e.Element).DataSourceUpdateMode = DataSourceUpdateMode.Never;
+        }
+
         public event EventHandler EditValueChanged;
 
         public RepositoryItem Properties { get; } = new RepositoryItem();
@@ -135,16 +141,21 @@ namespace DevExpress.XtraEditors
                 _showing = true;
                 this.ShowValue();
                 _showing = false;
-                foreach (Binding binding in this.DataBindings)
-                    binding.WriteValue();
+                this.DoValidate();
                 this.EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
+        /// <summary>Writes the bound values to their data sources; a null value (never edited) is not written.</summary>
         public bool DoValidate()
         {
             foreach (Binding binding in this.DataBindings)
-                binding.WriteValue();
+            {
+                object value = TypeDescriptor.GetProperties(this)[binding.PropertyName].GetValue(this);
+                PropertyDescriptor target = TypeDescriptor.GetProperties(binding.DataSource)[binding.BindingMemberInfo.BindingField];
+                if (value != null)
+                    target.SetValue(binding.DataSource, Convert.ChangeType(value, target.PropertyType));
+            }
             return true;
         }
 

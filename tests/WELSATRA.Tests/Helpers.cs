@@ -16,7 +16,7 @@ namespace WELSATRA.Tests
     {
         private readonly HttpListener _listener = new HttpListener();
 
-        public Site(string content)
+        public Site(string content, int delayMilliseconds = 0)
         {
             this.Url = "http://127.0.0.1:" + FreePort() + "/";
             _listener.Prefixes.Add(this.Url);
@@ -28,6 +28,7 @@ namespace WELSATRA.Tests
                     while (true)
                     {
                         var context = _listener.GetContext();
+                        Thread.Sleep(delayMilliseconds);
                         byte[] body = Encoding.UTF8.GetBytes(content);
                         context.Response.OutputStream.Write(body, 0, body.Length);
                         context.Response.Close();
