@@ -101,7 +101,14 @@ namespace DevExpress.XtraEditors
         public ProgressViewStyle ProgressViewStyle { get; set; }
         public bool ReadOnly { get; set; }
         public bool ShowTitle { get; set; }
-        public Color StartColor { get; set; }
+        private Color _startColor;
+
+        /// <summary>Color of the progress bar; the bar is drawn again when it changes.</summary>
+        public Color StartColor
+        {
+            get { return _startColor; }
+            set { _startColor = value; this.Apply(); }
+        }
 
         public void BeginInit()
         {
@@ -255,6 +262,7 @@ namespace DevExpress.XtraEditors
         {
             this.DoubleBuffered = true;
             this.EditValueChanged += (s, e) => this.Invalidate();
+            this.Properties.Apply = this.Invalidate;
         }
 
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
