@@ -85,6 +85,7 @@ namespace DevExpress.XtraEditors
     public class RepositoryItem : ISupportInitialize
     {
         internal Action Apply = () => { };
+        private Color _startColor;
 
         public List<EditorButton> Buttons { get; } = new List<EditorButton>();
         public string Caption { get; set; }
@@ -101,7 +102,6 @@ namespace DevExpress.XtraEditors
         public ProgressViewStyle ProgressViewStyle { get; set; }
         public bool ReadOnly { get; set; }
         public bool ShowTitle { get; set; }
-        private Color _startColor;
 
         /// <summary>Color of the progress bar; the bar is drawn again when it changes.</summary>
         public Color StartColor
@@ -236,12 +236,6 @@ namespace DevExpress.XtraEditors
             this.Controls.Add(_check);
             _check.CheckedChanged += (s, e) => this.Edited(_check.Checked);
             this.Properties.Apply = () => _check.Text = this.Properties.Caption;
-        }
-
-        public event EventHandler CheckedChanged
-        {
-            add { this.EditValueChanged += value; }
-            remove { this.EditValueChanged -= value; }
         }
 
         public bool Checked
