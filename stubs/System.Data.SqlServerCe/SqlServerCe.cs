@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 
 namespace System.Data.SqlServerCe
@@ -27,17 +28,23 @@ namespace System.Data.SqlServerCe
             SQLiteConnection.CreateFile(GetDatabaseFile(_connectionString));
         }
 
-        /// <summary>Writes a compacted copy of the database to the file of the given connection string.</summary>
+        /// <summary>Compacts the database and gives the file of the given connection string the compacted data.</summary>
+        /// <remarks>SQLite compacts the file in place and the destination is a second name (hard link) for it,
+        /// so that the connections other processes still hold (the UI's) stay on the file that is kept.</remarks>
         public void Compact(string destinationConnectionString)
         {
             using (var connection = new SqlCeConnection(_connectionString))
-            using (var command = new SQLiteCommand("VACUUM INTO @file", connection.Inner))
+            using (var command = new SQLiteCommand("VACUUM; PRAGMA wal_checkpoint(TRUNCATE);", connection.Inner))
             {
                 connection.Open();
-                command.Parameters.AddWithValue("@file", GetDatabaseFile(destinationConnectionString));
                 command.ExecuteNonQuery();
             }
+            if (link(GetDatabaseFile(_connectionString), GetDatabaseFile(destinationConnectionString)) != 0)
+                throw new IOException("Compact failed: error " + Marshal.GetLastWin32Error());
         }
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int link(string oldPath, string newPath);
 
         public void Dispose()
         {

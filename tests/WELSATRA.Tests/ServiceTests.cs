@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -117,19 +118,24 @@ namespace WELSATRA.Tests
             var account = Database.AddAccount("Kept", "http://127.0.0.1:9/");
             using (var bo = new LogBusinessObject())
                 bo.SaveLog(new Log { AccountFK = account.AccountPK, LogType = 4, Results = "kept" });
-            Database.Query("CREATE TABLE Waste (Data BLOB); INSERT INTO Waste VALUES (zeroblob(1000000)); DROP TABLE Waste");
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-            Assert.False(File.Exists(Database.File + "-wal"));
+            Database.Query("CREATE TABLE Waste (Data BLOB); INSERT INTO Waste VALUES (zeroblob(1000000)); DROP TABLE Waste; PRAGMA wal_checkpoint");
             long before = new FileInfo(Database.File).Length;
 
-            string output = Run("--maintenance --pause");
+            string output;
+            using (var held = new SQLiteConnection("Data Source=" + Database.File)) // as the UI holds one while it runs maintenance
+            {
+                held.Open();
+                output = Run("--maintenance --pause");
+                using (var bo = new LogBusinessObject())
+                    bo.SaveLog(new Log { AccountFK = account.AccountPK, LogType = 4, Results = "after" });
+            }
 
             Assert.Contains("Website Monitor database maintenance completed.", output);
             Assert.True(new FileInfo(Database.File).Length < before);
             Assert.False(File.Exists(Database.File + ".tmp"));
+            Assert.Equal("ok", Database.Query("PRAGMA integrity_check"));
             using (var bo = new AccountBusinessObject())
-                Assert.Equal("kept", bo.GetAccount("Kept").Logs.Single().Results);
+                Assert.Equal("kept,after", string.Join(",", bo.GetAccount("Kept").Logs.Select(l => l.Results)));
         }
 
         [Fact]
