@@ -96,15 +96,19 @@ namespace WELSATRA.Tests
                 var down = new WELSATRAAccount(Database.AddAccount("Down", site.Url).AccountPK, true) { AccountURL = site.Url, AccountSearchFor = "down", AccountTimeoutAfterSeconds = 5, ScheduleCheckEverySeconds = 86400, ScheduleRetryAfterSeconds = 1, ScheduleStartRunAt = DateTime.Today };
                 up.Start();
                 down.Start();
-                Thread.Sleep(5000);
-                up.Pause();
+                // Stopped right after a run has logged, so that no abort lands in a database write.
+                Ui.Pump(() => Logs(down.AccountPK).Count(l => l.LogType == 16) >= 3, 10);
                 down.Stop();
-                int runs = Logs(up.AccountPK).Count(l => l.LogType == 8);
-                Assert.InRange(runs, 3, 4);
-                Assert.InRange(Logs(down.AccountPK).Count(l => l.LogType == 16), 3, 6);
+                Ui.Pump(() => Logs(up.AccountPK).Count(l => l.LogType == 8) >= 3, 10);
+                up.Pause();
+                var failed = Logs(down.AccountPK).Where(l => l.LogType == 16).Select(l => l.AddedOn.Value).ToArray();
+                var passed = Logs(up.AccountPK).Where(l => l.LogType == 8).Select(l => l.AddedOn.Value).ToArray();
+                Assert.InRange((failed[0] - failed[1]).TotalSeconds, 0.9, 3);
+                Assert.InRange((passed[0] - passed[1]).TotalSeconds, 1.5, 3);
+                int runs = passed.Length;
 
                 up.Continue();
-                Thread.Sleep(2500);
+                Ui.Pump(() => Logs(up.AccountPK).Count(l => l.LogType == 8) > runs, 5);
                 up.Shutdown();
                 Assert.True(Logs(up.AccountPK).Count(l => l.LogType == 8) > runs);
                 Assert.Equal(new[] { "Shutting Down", "Continuing", "Pausing", "Starting" }, Logs(up.AccountPK).Where(l => l.LogType == 4).Select(l => l.Results.Split(' ')[0] == "Shutting" ? "Shutting Down" : l.Results.Split(' ')[0]).ToArray());
