@@ -35,7 +35,7 @@ namespace wyDay.Controls
 
         public string GUID { get; set; }
 
-        public UpdateStepOn UpdateStepOn { get; private set; }
+        public UpdateStepOn UpdateStepOn => UpdateStepOn.Nothing;
 
         public UpdateType UpdateType { get; set; }
 
@@ -51,14 +51,12 @@ namespace wyDay.Controls
 
         public void Cancel()
         {
-            this.UpdateStepOn = UpdateStepOn.Nothing;
         }
 
         public void ForceCheckForUpdate()
         {
             this.Text = "No update server is available.";
             _toolTip.Show(this.Text, this, 0, this.Height, 5000);
-            this.UpdateStepOn = UpdateStepOn.Nothing;
         }
 
         public void InstallNow()

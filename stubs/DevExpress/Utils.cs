@@ -84,13 +84,11 @@ namespace DevExpress.LookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
 
-        public string SkinName { get; private set; }
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
         public bool UseDefaultLookAndFeel { get; set; } = true;
 
         public void SetSkinStyle(string skinName)
         {
-            this.SkinName = skinName;
         }
     }
 }

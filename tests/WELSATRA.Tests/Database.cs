@@ -54,5 +54,13 @@ namespace WELSATRA.Tests
             }
             return account;
         }
+
+        public static void AddLog(int accountPK, short logType, string results)
+        {
+            using (var bo = new LogBusinessObject())
+            {
+                bo.SaveLog(new Log { AccountFK = accountPK, LogType = logType, Results = results });
+            }
+        }
     }
 }

@@ -120,8 +120,7 @@ namespace WELSATRA.Tests
         {
             Database.Fresh();
             var account = Database.AddAccount("Kept", "http://127.0.0.1:9/");
-            using (var bo = new LogBusinessObject())
-                bo.SaveLog(new Log { AccountFK = account.AccountPK, LogType = 4, Results = "kept" });
+            Database.AddLog(account.AccountPK, 4, "kept");
             Database.Query("CREATE TABLE Waste (Data BLOB); INSERT INTO Waste VALUES (zeroblob(1000000)); DROP TABLE Waste; PRAGMA wal_checkpoint");
             long before = new FileInfo(Database.File).Length;
 
@@ -130,8 +129,7 @@ namespace WELSATRA.Tests
             {
                 held.Open();
                 output = Run("--maintenance --pause");
-                using (var bo = new LogBusinessObject())
-                    bo.SaveLog(new Log { AccountFK = account.AccountPK, LogType = 4, Results = "after" });
+                Database.AddLog(account.AccountPK, 4, "after");
             }
 
             Assert.Contains("Website Monitor database maintenance completed.", output);

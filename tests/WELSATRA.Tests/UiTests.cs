@@ -52,8 +52,7 @@ namespace WELSATRA.Tests
                 Assert.All(Ui.Items(list).Where(i => new[] { "iEdit", "iDelete", "iLogs" }.Contains(i.Name)), i => Assert.False(i.Enabled));
 
                 var account = Database.AddAccount("Site", "http://127.0.0.1:9/");
-                using (var bo = new LogBusinessObject())
-                    bo.SaveLog(new Log { AccountFK = account.AccountPK, LogType = 16, Results = "failed" });
+                Database.AddLog(account.AccountPK, 16, "failed");
                 Ui.Click(list, "iRefresh");
 
                 var row = (AccountStatusModel)Ui.Field<GridView>(list, "grvMain").GetRow(0);
@@ -116,8 +115,7 @@ namespace WELSATRA.Tests
         {
             Database.Fresh();
             var account = Database.AddAccount("Doomed", "http://127.0.0.1:9/");
-            using (var bo = new LogBusinessObject())
-                bo.SaveLog(new Log { AccountFK = account.AccountPK, LogType = 4, Results = "log" });
+            Database.AddLog(account.AccountPK, 4, "log");
             using (var list = new AccountList())
             {
                 list.Show();
@@ -137,11 +135,8 @@ namespace WELSATRA.Tests
         {
             Database.Fresh();
             var account = Database.AddAccount("Logged", "http://127.0.0.1:9/");
-            using (var bo = new LogBusinessObject())
-            {
-                bo.SaveLog(new Log { AccountFK = account.AccountPK, LogType = 8, Results = "older" });
-                bo.SaveLog(new Log { AccountFK = account.AccountPK, LogType = 16, Results = "newer" });
-            }
+            Database.AddLog(account.AccountPK, 8, "older");
+            Database.AddLog(account.AccountPK, 16, "newer");
             using (var list = new AccountList())
             {
                 list.Show();
@@ -156,8 +151,7 @@ namespace WELSATRA.Tests
                 Assert.Equal("older", ((LogModel)view.GetRow(0)).Results);
                 Assert.Equal(1, view.RowCount);
 
-                using (var bo = new LogBusinessObject())
-                    bo.SaveLog(new Log { AccountFK = account.AccountPK, LogType = 4, Results = "added" });
+                Database.AddLog(account.AccountPK, 4, "added");
                 Ui.Click(logs, "iRefresh");
                 Assert.Equal(2, view.RowCount);
                 logs.Close();
