@@ -83,9 +83,11 @@ namespace WELSATRA.Migration
                 Timeout = 60
             };
             var factory = new SqlServerCeProcessorFactory();
-            var processor = factory.Create(connectionStringSettings.ConnectionString, announcer, options);
-            var runner = new MigrationRunner(migrationAssembly, runnerContext, processor);
-            runner.MigrateUp(true);
+            using (var processor = factory.Create(connectionStringSettings.ConnectionString, announcer, options))
+            {
+                var runner = new MigrationRunner(migrationAssembly, runnerContext, processor);
+                runner.MigrateUp(true);
+            }
         }
     }
 }

@@ -17,8 +17,9 @@ namespace WELSATRA.UI
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AccountList));
-            this.barManager = new DevExpress.XtraBars.BarManager();
+            this.barManager = new DevExpress.XtraBars.BarManager(this.components);
             this.tlbAccounts = new DevExpress.XtraBars.Bar();
             this.iNew = new DevExpress.XtraBars.BarButtonItem();
             this.iEdit = new DevExpress.XtraBars.BarButtonItem();
@@ -43,7 +44,7 @@ namespace WELSATRA.UI
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
-            this.imageList = new System.Windows.Forms.ImageList();
+            this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.grdAccountList = new DevExpress.XtraGrid.GridControl();
             this.grvMain = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colAccountPK = new DevExpress.XtraGrid.Columns.GridColumn();

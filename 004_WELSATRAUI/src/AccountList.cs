@@ -119,6 +119,8 @@ namespace WELSATRA.UI
         /// <summary>Delete an existing account.</summary>
         private void iDelete_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            if (SelectedAccount == null)
+                return;
             string message = String.Format("Do you really want to permanently delete the ({0}) {1} account and all of it's associated logs?", SelectedAccount.AccountPK, SelectedAccount.Description);
             DialogResult result = MessageBox.Show(this, message, "Delete Account", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
             if (result == DialogResult.Yes)
@@ -146,6 +148,8 @@ namespace WELSATRA.UI
         /// <summary>Edit the selected account.</summary>
         private void iEdit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            if (SelectedAccount == null)
+                return;
             AccountMaintenance accountMaintenance = new AccountMaintenance(SelectedAccount.AccountPK);
             accountMaintenance.FormClosed += accountMaintenance_FormClosed;
             accountMaintenance.Show();
@@ -198,13 +202,22 @@ namespace WELSATRA.UI
                 Verb = "runas",
                 WindowStyle = ProcessWindowStyle.Normal
             };
-            System.Diagnostics.Process.Start(processStartInfo);
+            try
+            {
+                System.Diagnostics.Process.Start(processStartInfo);
+            }
+            catch (Win32Exception ex) when (ex.NativeErrorCode == 1223)
+            {
+                // The user declined the elevation prompt (ERROR_CANCELLED).
+            }
 			InitializeGrid();
         }
 
         /// <summary>Show the logs of the selected account.</summary>
         private void iLogs_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            if (SelectedAccount == null)
+                return;
             LogList logList = new LogList(SelectedAccount.AccountPK);
             logList.FormClosed += logList_FormClosed;
             logList.Show();
@@ -223,7 +236,14 @@ namespace WELSATRA.UI
                 Verb = "runas",
                 WindowStyle = ProcessWindowStyle.Normal
             };
-            System.Diagnostics.Process.Start(processStartInfo);
+            try
+            {
+                System.Diagnostics.Process.Start(processStartInfo);
+            }
+            catch (Win32Exception ex) when (ex.NativeErrorCode == 1223)
+            {
+                // The user declined the elevation prompt (ERROR_CANCELLED).
+            }
 			InitializeGrid();
         }
 
@@ -254,7 +274,14 @@ namespace WELSATRA.UI
                 Verb = "runas",
                 WindowStyle = ProcessWindowStyle.Normal
             };
-            System.Diagnostics.Process.Start(processStartInfo);
+            try
+            {
+                System.Diagnostics.Process.Start(processStartInfo);
+            }
+            catch (Win32Exception ex) when (ex.NativeErrorCode == 1223)
+            {
+                // The user declined the elevation prompt (ERROR_CANCELLED).
+            }
 			InitializeGrid();
         }
 
@@ -271,7 +298,14 @@ namespace WELSATRA.UI
                 Verb = "runas",
                 WindowStyle = ProcessWindowStyle.Normal
             };
-            System.Diagnostics.Process.Start(processStartInfo);
+            try
+            {
+                System.Diagnostics.Process.Start(processStartInfo);
+            }
+            catch (Win32Exception ex) when (ex.NativeErrorCode == 1223)
+            {
+                // The user declined the elevation prompt (ERROR_CANCELLED).
+            }
 			InitializeGrid();
         }
 
@@ -288,7 +322,14 @@ namespace WELSATRA.UI
                 Verb = "runas",
                 WindowStyle = ProcessWindowStyle.Normal
             };
-            System.Diagnostics.Process.Start(processStartInfo);
+            try
+            {
+                System.Diagnostics.Process.Start(processStartInfo);
+            }
+            catch (Win32Exception ex) when (ex.NativeErrorCode == 1223)
+            {
+                // The user declined the elevation prompt (ERROR_CANCELLED).
+            }
 			InitializeGrid();
         }
 
@@ -305,7 +346,14 @@ namespace WELSATRA.UI
                 Verb = "runas",
                 WindowStyle = ProcessWindowStyle.Normal
             };
-            System.Diagnostics.Process.Start(processStartInfo);
+            try
+            {
+                System.Diagnostics.Process.Start(processStartInfo);
+            }
+            catch (Win32Exception ex) when (ex.NativeErrorCode == 1223)
+            {
+                // The user declined the elevation prompt (ERROR_CANCELLED).
+            }
 			InitializeGrid();
         }
 

@@ -343,6 +343,15 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         private readonly ErrorProvider _errorProvider = new ErrorProvider();
         private readonly Dictionary<Control, string> _errors = new Dictionary<Control, string>();
 
+        public DXErrorProvider()
+        {
+        }
+
+        public DXErrorProvider(IContainer container)
+        {
+            container.Add(this);
+        }
+
         public ContainerControl ContainerControl
         {
             get { return _errorProvider.ContainerControl; }

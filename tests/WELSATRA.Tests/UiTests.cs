@@ -102,6 +102,10 @@ namespace WELSATRA.Tests
 
             Ui.Click(list, "iEdit");
             form = Open<AccountMaintenance>();
+            Edit(form, "txtDescription", "");
+            Ui.Answer("Yes");
+            form.Close();
+            Assert.True(form.Visible); // not valid: the form and its edits stay
             Edit(form, "txtDescription", "Renamed");
             Ui.Answer("Yes");
             form.Close();
@@ -119,6 +123,11 @@ namespace WELSATRA.Tests
             using (var list = new AccountList())
             {
                 list.Show();
+                var view = Ui.Field<GridView>(list, "grvMain");
+                view.FocusedRowHandle = -1; // a group row: no account to delete, edit or list
+                foreach (var item in new[] { "iDelete", "iEdit", "iLogs" })
+                    Ui.Click(list, item);
+                view.FocusedRowHandle = 0;
                 Ui.Answer("No");
                 Ui.Click(list, "iDelete");
                 Assert.NotNull(Saved("Doomed"));
@@ -146,6 +155,10 @@ namespace WELSATRA.Tests
                 Assert.Equal(new[] { "newer", "older" }, Enumerable.Range(0, view.RowCount).Select(i => ((LogModel)view.GetRow(i)).Results));
                 Assert.Equal(LogType.Failure, ((LogModel)view.GetRow(0)).LogType);
 
+                view.FocusedRowHandle = -1; // a group row
+                Ui.Click(logs, "iDelete");
+                Assert.Equal(2, view.RowCount);
+                view.FocusedRowHandle = 0;
                 Ui.Answer("Yes");
                 Ui.Click(logs, "iDelete");
                 Assert.Equal("older", ((LogModel)view.GetRow(0)).Results);

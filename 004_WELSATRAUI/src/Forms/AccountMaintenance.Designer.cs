@@ -17,6 +17,7 @@ namespace WELSATRA.UI.Forms
 
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AccountMaintenance));
 			this.lblAccountPK = new DevExpress.XtraEditors.LabelControl();
 			this.txtAccountPK = new DevExpress.XtraEditors.TextEdit();
@@ -58,7 +59,7 @@ namespace WELSATRA.UI.Forms
 			this.txtEmailBcc = new DevExpress.XtraEditors.TextEdit();
 			this.lblEmailSubject = new DevExpress.XtraEditors.LabelControl();
 			this.txtEmailCc = new DevExpress.XtraEditors.TextEdit();
-			this.barManager = new DevExpress.XtraBars.BarManager();
+			this.barManager = new DevExpress.XtraBars.BarManager(this.components);
 			this.tlbAccountMaintenance = new DevExpress.XtraBars.Bar();
 			this.iSave = new DevExpress.XtraBars.BarButtonItem();
 			this.iCancel = new DevExpress.XtraBars.BarButtonItem();
@@ -68,8 +69,8 @@ namespace WELSATRA.UI.Forms
 			this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
 			this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
 			this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
-			this.imageList = new System.Windows.Forms.ImageList();
-			this.dxErrorProvider = new DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider();
+			this.imageList = new System.Windows.Forms.ImageList(this.components);
+			this.dxErrorProvider = new DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider(this.components);
 			this.grpScheduleSettings = new DevExpress.XtraEditors.GroupControl();
 			this.lblRetryAfterSeconds2 = new DevExpress.XtraEditors.LabelControl();
 			this.spnRetryAfterSeconds = new DevExpress.XtraEditors.SpinEdit();

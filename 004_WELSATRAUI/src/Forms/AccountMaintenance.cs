@@ -169,6 +169,7 @@ namespace WELSATRA.UI.Forms
 				{
 					case DialogResult.Yes:
 						SaveAndClose();
+						e.Cancel = IsModified;
 						break;
 					case DialogResult.Cancel:
 						e.Cancel = true;

@@ -111,7 +111,11 @@ namespace WELSATRA.UI.Forms
         private void iDelete_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Uses SelectedLog, which the FocusedRowChanged handler keeps in step with the grid's
-            // focus.
+            // focus; a focused group row has no log.
+            if (SelectedLog == null)
+            {
+                return;
+            }
             string confirmationMessage = string.Format("Do you really want to permanently delete the ({0}) {1} log?", SelectedLog.LogPK, SelectedLog.AddedOn);
             // Button2 makes No the default, so pressing Enter does not delete.
             DialogResult i = MessageBox.Show(this, confirmationMessage, "Delete Log", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -161,8 +165,9 @@ namespace WELSATRA.UI.Forms
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LogList));
-            this.barManager = new DevExpress.XtraBars.BarManager();
+            this.barManager = new DevExpress.XtraBars.BarManager(this.components);
             this.tlbLogList = new DevExpress.XtraBars.Bar();
             this.iDelete = new DevExpress.XtraBars.BarButtonItem();
             this.iRefresh = new DevExpress.XtraBars.BarButtonItem();
@@ -171,7 +176,7 @@ namespace WELSATRA.UI.Forms
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
-            this.imageList = new System.Windows.Forms.ImageList();
+            this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.grdLogList = new DevExpress.XtraGrid.GridControl();
             this.grvMain = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colLogPK = new DevExpress.XtraGrid.Columns.GridColumn();
