@@ -66,11 +66,6 @@ namespace WELSATRA.Migration
         {
             var connectionStringSettings = ConfigurationManager.ConnectionStrings[connectionName];
 
-            var scsb = new SqlConnectionStringBuilder
-            {
-                ConnectionString = connectionStringSettings.ConnectionString
-            };
-
             IAnnouncer announcer = new TextWriterAnnouncer(s => { })
             {
                 ShowSql = true

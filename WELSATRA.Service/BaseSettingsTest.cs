@@ -63,13 +63,13 @@ namespace WELSATRA.Service
             base.ReportProgress(percentProgress);
         }
 
-        public new void ReportProgress(int percentProgress, string userState)
+        public void ReportProgress(int percentProgress, string userState)
         {
             PercentageCompleted = percentProgress;
             base.ReportProgress(percentProgress, userState);
         }
 
-        public new void ReportProgress(int percentProgress, UserState userState)
+        public void ReportProgress(int percentProgress, UserState userState)
         {
             PercentageCompleted = percentProgress;
             base.ReportProgress(percentProgress, userState);

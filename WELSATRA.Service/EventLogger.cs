@@ -65,13 +65,13 @@ namespace WELSATRA.Service
         {
             lock (_myLock)
             {
-                using (var blo = new LogBusinessObject())
+                using (var logBO = new LogBusinessObject())
                 {
                     var log = LogBusinessObject.NewLog();
                     log.AccountFK = this.AccountPK;
                     log.LogType = Convert.ToInt16(type);
                     log.Results = message;
-                    blo.SaveLog(log);
+                    logBO.SaveLog(log);
                 }
             }
         }

@@ -11,8 +11,7 @@ namespace WELSATRA.Service
     {
         private static void Main(string[] arguments)
         {
-            AppDomain currentDomain = AppDomain.CurrentDomain;
-            currentDomain.UnhandledException += new UnhandledExceptionEventHandler(ApplicationErrorHandler);
+            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(ApplicationErrorHandler);
             AppDomain.CurrentDomain.SetData("DataDirectory", AssemblyInfoHelper.CommonDataPath);
 
             var options = new Options();

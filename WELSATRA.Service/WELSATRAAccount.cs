@@ -233,12 +233,12 @@ namespace WELSATRA.Service
                 invalidFields.Append(", URL");
             }
 
-            if (AccountTimeoutAfterSeconds < 5 || AccountTimeoutAfterSeconds > 32767)
+            if (AccountTimeoutAfterSeconds < 5 || AccountTimeoutAfterSeconds > short.MaxValue)
             {
                 invalidFields.Append(", Timeout After Seconds");
             }
 
-            if (PurgeLogAfterDays < 0 || PurgeLogAfterDays > 32767)
+            if (PurgeLogAfterDays < 0 || PurgeLogAfterDays > short.MaxValue)
             {
                 invalidFields.Append(", Purge Log After Days");
             }
@@ -399,12 +399,8 @@ namespace WELSATRA.Service
 
         private DateTime GetPreviousScheduledRun()
         {
-            double tooMuch;
-
             //Go Back One From Next
-            tooMuch = 0 - ScheduleCheckEverySeconds;
-
-            return GetNextScheduledRun().AddSeconds(tooMuch);
+            return GetNextScheduledRun().AddSeconds(-ScheduleCheckEverySeconds);
         }
 
         private int GetSecondsUntilNextScheduledRun()
@@ -424,17 +420,17 @@ namespace WELSATRA.Service
 
         private int GetSecondsUntilRetry()
         {
-            TimeSpan timeUntilNextScheduledRun;
+            TimeSpan timeUntilRetry;
 
-            timeUntilNextScheduledRun = new TimeSpan(0, 0, ScheduleRetryAfterSeconds);
+            timeUntilRetry = new TimeSpan(0, 0, ScheduleRetryAfterSeconds);
 
-            if (timeUntilNextScheduledRun.TotalSeconds > 86400)
+            if (timeUntilRetry.TotalSeconds > 86400)
             {
                 //24 hours -> seconds in a day
                 return 86400;
             }
 
-            return Convert.ToInt32(timeUntilNextScheduledRun.TotalSeconds);
+            return Convert.ToInt32(timeUntilRetry.TotalSeconds);
         }
 
         private void PurgeOldLogs()

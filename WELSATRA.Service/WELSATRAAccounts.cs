@@ -132,8 +132,8 @@ namespace WELSATRA.Service
                     welsatraAccount.PurgeLogAfterDays = account.PurgeLogAfterDays;
 
                     welsatraAccount.ScheduleCheckEverySeconds = account.CheckEverySeconds;
-                    welsatraAccount.ScheduleLastRunError = account.Logs.Where(x => x.LogType == (short)LogTypes.SCHEDULE_LASTRUNERROR).Count() == 0 ? (System.DateTime?)null : account.Logs.Where(x => x.LogType == (short)LogTypes.SCHEDULE_LASTRUNERROR).Last().AddedOn;
-                    welsatraAccount.ScheduleLastRunSuccess = account.Logs.Where(x => x.LogType == (short)LogTypes.SCHEDULE_LASTRUNSUCCESS).Count() == 0 ? (System.DateTime?)null : account.Logs.Where(x => x.LogType == (short)LogTypes.SCHEDULE_LASTRUNSUCCESS).Last().AddedOn;
+                    welsatraAccount.ScheduleLastRunError = account.Logs.Where(x => x.LogType == LogTypes.SCHEDULE_LASTRUNERROR).Count() == 0 ? (System.DateTime?)null : account.Logs.Where(x => x.LogType == LogTypes.SCHEDULE_LASTRUNERROR).Last().AddedOn;
+                    welsatraAccount.ScheduleLastRunSuccess = account.Logs.Where(x => x.LogType == LogTypes.SCHEDULE_LASTRUNSUCCESS).Count() == 0 ? (System.DateTime?)null : account.Logs.Where(x => x.LogType == LogTypes.SCHEDULE_LASTRUNSUCCESS).Last().AddedOn;
                     welsatraAccount.ScheduleRetryAfterSeconds = account.RetryAfterSeconds;
                     welsatraAccount.ScheduleStartRunAt = System.DateTime.Now.Date;
 

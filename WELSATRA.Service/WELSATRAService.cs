@@ -11,14 +11,14 @@ namespace WELSATRA.Service
 
         #endregion Fields
 
-        #region Consttructors
+        #region Constructors
 
         public WELSATRAService()
         {
             this.InitializeComponent();
         }
 
-        #endregion Consttructors
+        #endregion Constructors
 
         #region Methods
 

@@ -121,9 +121,8 @@ namespace WELSATRA.UI
                             if (boAccount.GetAccount(account.Description) == null)
                                 boAccount.SaveAccount(account);
                         }
-                        catch (Exception ex1)
+                        catch (Exception ex)
                         {
-                            Exception ex = ex1;
                             while (ex.InnerException != null)
                                 ex = ex.InnerException;
                             
@@ -135,9 +134,8 @@ namespace WELSATRA.UI
                 this.ReportProgress(base.GetPercentProgress(5), new UserState("Passed", true));
                 base.TestPassed();
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                Exception ex = ex1;
                 while (ex.InnerException != null)
                     ex = ex.InnerException;
 

@@ -21,8 +21,7 @@ namespace WELSATRA.UI
         static void Main()
         {
             //Set Unhandled Exception Handling:
-            AppDomain currentDomain = AppDomain.CurrentDomain;
-            currentDomain.UnhandledException += new UnhandledExceptionEventHandler(ApplicationErrorHandler);
+            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(ApplicationErrorHandler);
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);

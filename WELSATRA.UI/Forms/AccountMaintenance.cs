@@ -74,10 +74,10 @@ namespace WELSATRA.UI.Forms
 			if (string.IsNullOrWhiteSpace(_Account.URL))
 				dxErrorProvider.SetError(txtURL, string.Format("The {0} field is required.", this.lblURL.Text));
  
-			if (_Account.TimeoutAfterSeconds < 0 || _Account.TimeoutAfterSeconds > 32767)
+			if (_Account.TimeoutAfterSeconds < 0 || _Account.TimeoutAfterSeconds > short.MaxValue)
 				dxErrorProvider.SetError(spnTimeoutAfterSeconds, string.Format("The {0} field must be between 5 and 32,767.", this.lblTimeoutAfterSeconds.Text));
  
-			if (_Account.PurgeLogAfterDays < 0 || _Account.PurgeLogAfterDays > 32767)
+			if (_Account.PurgeLogAfterDays < 0 || _Account.PurgeLogAfterDays > short.MaxValue)
 				dxErrorProvider.SetError(spnPurgeLogAfterDays, string.Format("The {0} field must be between 0 and 32,767.", this.lblPurgeLogAfterDays.Text));
  
 			if (_Account.CheckEverySeconds < 0 || _Account.CheckEverySeconds > 86400)

@@ -64,8 +64,7 @@ namespace WELSATRA.UI.Forms
 
         static LogModel GetSelectedRow(DevExpress.XtraGrid.Views.Grid.GridView view)
         {
-            var rowHandle = view.FocusedRowHandle;
-            return (LogModel)view.GetRow(rowHandle);
+            return (LogModel)view.GetRow(view.FocusedRowHandle);
         }
 
         private void InitializeGrid()
@@ -118,8 +117,8 @@ namespace WELSATRA.UI.Forms
             }
             string confirmationMessage = string.Format("Do you really want to permanently delete the ({0}) {1} log?", SelectedLog.LogPK, SelectedLog.AddedOn);
             // Button2 makes No the default, so pressing Enter does not delete.
-            DialogResult i = MessageBox.Show(this, confirmationMessage, "Delete Log", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
-            if (i == DialogResult.Yes)
+            DialogResult result = MessageBox.Show(this, confirmationMessage, "Delete Log", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+            if (result == DialogResult.Yes)
             {
                 DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)grdLogList.FocusedView;
                 LastFocusedRowHandle = view.FocusedRowHandle;
